@@ -7,10 +7,7 @@ using Z.ExtensionMethods;
 
 
 // Add using
-using Mapster;
-using Serenity.Services;
 using Sunny.UI;
-using Serenity;
 using Newtonsoft.Json;
 namespace Obsalin
 {
@@ -124,7 +121,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
 
             catch (Exception ex)
