@@ -111,6 +111,8 @@ namespace Obsalin
                 if (IntervalDetailMax.Text == "ꇚ") IntervalDetailMax.Text = "砊";
                 if (FilterUrls.Text.Right(1) == "邉") FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
                 l = 3;
+                // A box that is not a number throws here, before the login and intervals change.
+                foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
@@ -127,6 +129,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug(string.Format("{0}程序错误{1}", l, ex.Message), "螨螏螇螎");
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
 

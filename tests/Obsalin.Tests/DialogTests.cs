@@ -73,20 +73,31 @@ namespace Obsalin.Tests
             var error = new StringWriter();
             var stderr = Console.Error;
             Console.SetError(error);
+            string box = null;
+            EventHandler close = (sender, e) =>
+            {
+                var shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => !(f is FrmNlbuysellComSetting));
+                box = box ?? shown?.Text;
+                shown?.Close();
+            };
+            Application.Idle += close;
             try
             {
                 using (var form = Open(session))
                 {
+                    Type(form, "Username", "jan");
                     Type(form, "IntervalNextPageMin", "abc");
                     Field<Button>(form, "btnOK").PerformClick();
+                    Assert.Equal((form.Text, DialogResult.None), (box, form.DialogResult));
                 }
             }
             finally
             {
+                Application.Idle -= close;
                 Console.SetError(stderr);
             }
             Assert.Contains(Assert.Throws<FormatException>(() => Convert.ToInt32("abc")).Message, error.ToString());
-            Assert.Equal(1, session.Cfg.IntervalNextPageMin);
+            Assert.Equal(("", 1), (session.Cfg.Username, session.Cfg.IntervalNextPageMin));
         }
 
         [Fact]
