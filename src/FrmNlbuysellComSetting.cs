@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Linq;
 using System.Windows.Forms;
 using Z.ExtensionMethods;
-
-
-// Add using
 using Sunny.UI;
-using Newtonsoft.Json;
+
 namespace Obsalin
 {
     public partial class FrmNlbuysellComSetting : UIEditForm

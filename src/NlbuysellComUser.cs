@@ -1,9 +1,3 @@
-using System.Windows.Forms;
-using Newtonsoft.Json;
-using Z.ExtensionMethods;
-using System.Net.Security;
-using System.IO.Compression;
-
 namespace Obsalin
 {
     public class NlbuysellComUser
