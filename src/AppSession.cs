@@ -23,11 +23,11 @@ namespace Obsalin
         public bool IsProcessing { get; set; }
         public bool IsStopScroll { get; set; }
         public AppSettings Cfg { get; set; }
-        public System.Collections.Generic.List<LeadTarget> Targets { get; set; }
-        public System.Collections.Generic.List<Lead> Results { get; set; }
-        public System.Collections.Generic.List<Log> Logs { get; set; }
-        public System.Collections.Generic.List<string> ListIds { get; set; }
-        public System.Collections.Generic.List<string> ListIdsStr { get; set; }
+        public List<LeadTarget> Targets { get; set; }
+        public List<Lead> Results { get; set; }
+        public List<Log> Logs { get; set; }
+        public List<string> ListIds { get; set; }
+        public List<string> ListIdsStr { get; set; }
         public int JmlInsert { get; set; }
         public int JmlUpdate { get; set; }
         public int JmlIgnored { get; set; }
@@ -52,11 +52,11 @@ namespace Obsalin
             this.IsProcessing = false;
             this.IsStopScroll = false;
             this.Cfg = cfg;
-            this.Targets = new System.Collections.Generic.List<LeadTarget>();
-            this.Results = new System.Collections.Generic.List<Lead>();
-            this.Logs = new System.Collections.Generic.List<Log>();
-            this.ListIds = new System.Collections.Generic.List<String>();
-            this.ListIdsStr = new System.Collections.Generic.List<String>();
+            this.Targets = new List<LeadTarget>();
+            this.Results = new List<Lead>();
+            this.Logs = new List<Log>();
+            this.ListIds = new List<string>();
+            this.ListIdsStr = new List<string>();
             this.JmlInsert = 0;
             this.JmlUpdate = 0;
             this.JmlIgnored = 0;
@@ -69,7 +69,7 @@ namespace Obsalin
         /// session. Null is accepted and would replace the lists. Targets, ListIds, ListIdsStr and
         /// the counters stay untouched.
         /// </summary>
-        public void SetData(System.Collections.Generic.List<Lead> results, System.Collections.Generic.List<Log> logs)
+        public void SetData(List<Lead> results, List<Log> logs)
         {
             this.Results = results;
             this.Logs = logs;
