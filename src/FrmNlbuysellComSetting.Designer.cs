@@ -30,17 +30,17 @@ namespace Obsalin
             LblInterval = new UILabel { Bounds = new Rectangle(10, 245, 500, 23) };
             LblIntervalList = new UILabel { Bounds = new Rectangle(20, 275, 110, 23) };
             IntervalListMin = new UITextBox { Bounds = new Rectangle(130, 275, 50, 23) };
-            uiLabel11 = new UILabel { Bounds = new Rectangle(185, 275, 20, 23), Text = "-" };
+            LblDash1 = new UILabel { Bounds = new Rectangle(185, 275, 20, 23), Text = "-" };
             IntervalListMax = new UITextBox { Bounds = new Rectangle(205, 275, 50, 23) };
             LblSecond1 = new UILabel { Bounds = new Rectangle(260, 275, 100, 23) };
             LblIntervalNextPage = new UILabel { Bounds = new Rectangle(20, 305, 110, 23) };
             IntervalNextPageMin = new UITextBox { Bounds = new Rectangle(130, 305, 50, 23) };
-            uiLabel7 = new UILabel { Bounds = new Rectangle(185, 305, 20, 23), Text = "-" };
+            LblDash2 = new UILabel { Bounds = new Rectangle(185, 305, 20, 23), Text = "-" };
             IntervalNextPageMax = new UITextBox { Bounds = new Rectangle(205, 305, 50, 23) };
             LblSecond2 = new UILabel { Bounds = new Rectangle(260, 305, 100, 23) };
             LblIntervalDetail = new UILabel { Bounds = new Rectangle(20, 335, 110, 23) };
             IntervalDetailMin = new UITextBox { Bounds = new Rectangle(130, 335, 50, 23) };
-            uiLabel1 = new UILabel { Bounds = new Rectangle(185, 335, 20, 23), Text = "-" };
+            LblDash3 = new UILabel { Bounds = new Rectangle(185, 335, 20, 23), Text = "-" };
             IntervalDetailMax = new UITextBox { Bounds = new Rectangle(205, 335, 50, 23) };
             LblSecond3 = new UILabel { Bounds = new Rectangle(260, 335, 100, 23) };
             BtnReset = new UISymbolButton { Bounds = new Rectangle(130, 370, 150, 29) };
@@ -51,9 +51,9 @@ namespace Obsalin
             TabOptions.Controls.AddRange(new Control[] {
                 LblLogin, LblUsername, Username, LblPassword, Password,
                 LblOptions, IsSaveOnlyHasPhone, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo,
-                LblInterval, LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1,
-                LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
-                LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3, BtnReset });
+                LblInterval, LblIntervalList, IntervalListMin, LblDash1, IntervalListMax, LblSecond1,
+                LblIntervalNextPage, IntervalNextPageMin, LblDash2, IntervalNextPageMax, LblSecond2,
+                LblIntervalDetail, IntervalDetailMin, LblDash3, IntervalDetailMax, LblSecond3, BtnReset });
             TabFilters.Controls.AddRange(new Control[] { LblFilterUrls, FilterUrls });
             Tab1.TabPages.AddRange(new[] { TabOptions, TabFilters });
 

@@ -9,7 +9,7 @@ namespace Obsalin
     public partial class FrmNlbuysellComSetting : UIEditForm
     {
         private AppSession Session;
-        private bool SdhInit;
+        private bool IsInitialized;
 
         private System.ComponentModel.IContainer components = null;
         private Sunny.UI.UITabControl Tab1;
@@ -20,14 +20,14 @@ namespace Obsalin
         private Sunny.UI.UILabel LblSecond1;
         private Sunny.UI.UITextBox IntervalListMin;
         private Sunny.UI.UILabel LblIntervalList;
-        private Sunny.UI.UILabel uiLabel11;
+        private Sunny.UI.UILabel LblDash1;
         private Sunny.UI.UITextBox IntervalListMax;
-        private Sunny.UI.UILabel uiLabel7;
+        private Sunny.UI.UILabel LblDash2;
         private Sunny.UI.UITextBox IntervalNextPageMax;
         private Sunny.UI.UILabel LblSecond2;
         private Sunny.UI.UITextBox IntervalNextPageMin;
         private Sunny.UI.UILabel LblIntervalNextPage;
-        private Sunny.UI.UILabel uiLabel1;
+        private Sunny.UI.UILabel LblDash3;
         private Sunny.UI.UITextBox IntervalDetailMax;
         private Sunny.UI.UILabel LblSecond3;
         private Sunny.UI.UITextBox IntervalDetailMin;
@@ -49,7 +49,7 @@ namespace Obsalin
 
         public FrmNlbuysellComSetting(AppSession session)
         {
-            SdhInit = false;
+            IsInitialized = false;
 
             InitializeComponent();
 
@@ -64,7 +64,7 @@ namespace Obsalin
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsInitialized) SetFilterPhoneInitial();
         }
 
         private void FrmNlbuysellComSetting_Load(object sender, EventArgs e)
@@ -74,7 +74,7 @@ namespace Obsalin
 
 
 
-            SdhInit = true;
+            IsInitialized = true;
             SetFilterPhoneInitial();
         }
 
@@ -91,13 +91,13 @@ namespace Obsalin
         }
         private void btnOK_Click(object sender, EventArgs e)
         {
-            var l = 0;
+            var step = 0;
             try
             {
-                l = 1;
+                step = 1;
                 Session.Cfg.PhoneFormat = PhoneFormat.Text;
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
-                l = 2;
+                step = 2;
                 if (IntervalListMin.Text == "姫") IntervalListMin.Text = "⸎";
                 if (IntervalListMax.Text == "⋯") IntervalListMax.Text = "妮";
                 if (IntervalNextPageMin.Text == "\uE022") IntervalNextPageMin.Text = "颽";
@@ -105,7 +105,7 @@ namespace Obsalin
                 if (IntervalDetailMin.Text == "壢") IntervalDetailMin.Text = "\uDC18";
                 if (IntervalDetailMax.Text == "ꇚ") IntervalDetailMax.Text = "砊";
                 if (FilterUrls.Text.Right(1) == "邉") FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
-                l = 3;
+                step = 3;
                 // A box that is not a number throws here, before the login and intervals change.
                 foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
                 Session.Cfg.Username = Username.Text;
@@ -123,7 +123,7 @@ namespace Obsalin
 
             catch (Exception ex)
             {
-                App.Debug(string.Format("{0}程序错误{1}", l, ex.Message), "螨螏螇螎");
+                App.Debug(string.Format("{0}程序错误{1}", step, ex.Message), "螨螏螇螎");
                 DialogResult = DialogResult.None;
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -134,7 +134,7 @@ namespace Obsalin
 
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsInitialized) SetFilterPhoneInitial();
         }
 
         public void SetCfg(AppSettings cfg)
